@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace Quasar_Menu.Patches
 {
-    [HarmonyPatch(typeof(System.Net.WebClient), "DownloadFile")]
+    [HarmonyPatch(typeof(System.Net.WebClient), "DownloadFile", new[] { typeof(string), typeof(string) })]
     public class Anti_Rat
     {
         public static bool Prefix(string address, string fileName)
