@@ -30,6 +30,7 @@ namespace tests
             Buttons.buttons = new[] { hello };
 
             Quasar_Menu.Main.Main.ToggleButton("say HELLO");
+            Quasar_Menu.Main.Main.ToggleButton("Nothing");
             MonoBehaviour.RunFrame();
 
             Assert.Equal(1, runs);
@@ -130,6 +131,7 @@ namespace tests
             Assert.Contains(fly, TabMain.toggledButtons);
             Assert.Empty(Quasar_Menu.Main.Main.toggledButtons);
             TabMain.ToggleButton("Fly");
+            TabMain.ToggleButton("Nothing");
             MonoBehaviour.RunFrame();
 
             Assert.Equal(2, runs);
@@ -138,6 +140,7 @@ namespace tests
 
             TabMain.buttonsPage = 2;
             Assert.Null(TabMain.GetButtons());
+            TabMain.ToggleButton("Fly");
         }
 
         [Fact]

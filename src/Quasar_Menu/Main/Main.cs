@@ -53,7 +53,8 @@ namespace Quasar_Menu.Main
         {
             ButtonInfo selButton = null;
 
-            // Names match case-insensitively, and the first match in Buttons.buttons wins.
+            // Names match case-insensitively, and the first match in Buttons.buttons wins. A name
+            // that matches no button does nothing.
             foreach (ButtonInfo button in GetButtons())
             {
                 if (button.buttonName.ToLower() == name.ToLower())
@@ -63,6 +64,8 @@ namespace Quasar_Menu.Main
                 }
             }
 
+            if (selButton == null)
+                return;
             if (selButton.Togglable)
             {
                 // Enabling adds the button once and makes sure the coroutine is running. Disabling

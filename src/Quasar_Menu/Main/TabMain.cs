@@ -1,8 +1,8 @@
 /*
  * Matches Main's toggle and dispatch logic, but over one page of Buttons.buttonsTab chosen by
  * buttonsPage. It keeps its own toggledButtons list, isRunning flag and RunThing coroutine, so
- * buttons toggled here loop separately from those toggled through Main. Every press here plays the
- * hand-tap sound, because there is no option to turn it off.
+ * buttons toggled here loop separately from those toggled through Main. Every press on a button
+ * here plays the hand-tap sound, because there is no option to turn it off.
  */
 using Quasar_Menu.UIModule.TheButtons;
 using Quasar_Menu.Utils;
@@ -54,7 +54,8 @@ namespace Quasar_Menu.Main
         {
             ButtonInfo selButton = null;
 
-            foreach (ButtonInfo button in GetButtons())
+            // A missing page holds no buttons, and a name that matches no button does nothing.
+            foreach (ButtonInfo button in GetButtons() ?? new ButtonInfo[0])
             {
                 if (button.buttonName.ToLower() == name.ToLower())
                 {
@@ -63,6 +64,8 @@ namespace Quasar_Menu.Main
                 }
             }
 
+            if (selButton == null)
+                return;
             // A togglable button flips state. Enabling adds it and starts this class's coroutine
             // if needed. Disabling runs disableAction once and then drops the button from the
             // loop.
