@@ -16,8 +16,8 @@ namespace Quasar_Menu.Main
     public class Main
     {
         /// <summary>
-        /// Set while RunThing is looping, so enabling more buttons reuses the running coroutine
-        /// instead of starting a second one.
+        /// Set while RunToggledButtons is looping, so enabling more buttons reuses the running
+        /// coroutine instead of starting a second one.
         /// </summary>
         private static bool isRunning = false;
         public static List<ButtonInfo> toggledButtons = new List<ButtonInfo>();
@@ -32,7 +32,7 @@ namespace Quasar_Menu.Main
         /// enumeration. Once the list is empty it clears isRunning, so the next enable starts a
         /// fresh coroutine.
         /// </summary>
-        public static IEnumerator RunThing()
+        public static IEnumerator RunToggledButtons()
         {
             isRunning = true;
 
@@ -82,7 +82,7 @@ namespace Quasar_Menu.Main
                         toggledButtons.Add(selButton);
                     }
                     if (!isRunning)
-                        CoroutineManager.RunCoroutine(RunThing());
+                        CoroutineManager.RunCoroutine(RunToggledButtons());
                 }
                 else
                 {
@@ -107,7 +107,7 @@ namespace Quasar_Menu.Main
 
         /// <summary>
         /// The disabling flag chooses disableAction over buttonAction. Exceptions are swallowed, so
-        /// a throwing action cannot escape into RunThing's loop.
+        /// a throwing action cannot escape into RunToggledButtons' loop.
         /// </summary>
         public static void InvokeButton(ButtonInfo button, bool disabling)
         {

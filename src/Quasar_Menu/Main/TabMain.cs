@@ -1,8 +1,8 @@
 /*
  * Matches Main's toggle and dispatch logic, but over one page of Buttons.buttonsTab chosen by
- * buttonsPage. It keeps its own toggledButtons list, isRunning flag and RunThing coroutine, so
- * buttons toggled here loop separately from those toggled through Main. Every press on a button
- * here plays the hand-tap sound, because there is no option to turn it off.
+ * buttonsPage. It keeps its own toggledButtons list, isRunning flag and RunToggledButtons
+ * coroutine, so buttons toggled here loop separately from those toggled through Main. Every press
+ * on a button here plays the hand-tap sound, because there is no option to turn it off.
  */
 using Quasar_Menu.UIModule.TheButtons;
 using Quasar_Menu.Utils;
@@ -32,7 +32,7 @@ namespace Quasar_Menu.Main
             return null;
 
         }
-        public static IEnumerator RunThing()
+        public static IEnumerator RunToggledButtons()
         {
             isRunning = true;
 
@@ -81,7 +81,7 @@ namespace Quasar_Menu.Main
                         toggledButtons.Add(selButton);
                     }
                     if (!isRunning)
-                        CoroutineManager.RunCoroutine(RunThing());
+                        CoroutineManager.RunCoroutine(RunToggledButtons());
                 }
                 else
                 {
